@@ -1,0 +1,62 @@
+using System;
+using Lucene.Net.Store;
+using Lucene.Net.Index;
+using Lucene.Net.Analysis;
+using Lucene.Net.Analysis.Standard;
+using Lucene.Net.Documents;
+using Lucene.Net.QueryParsers;
+using Lucene.Net.Search;
+using Lucene.Net.Util;
+using System.Windows.Forms;
+
+namespace fulltextsearch.lib.FileSearch
+{
+    class MySearcher
+    {
+        /// <summary>
+        /// 搜索数据
+        /// </summary>
+        /// <param name="queryString"></param>
+        public void Search(String queryString)
+        {
+            DateTime beforeTime = DateTime.Now;//检索前时间
+            String indexPath = PublicConst.INDEX_DIR;
+            // Query terms without a field prefix are searched in both title and contents.
+            String[] fields = { "title", "contents" };
+            String normField = null;//索引字段
+            IndexReader reader;
+
+            // Opens the index directory and throws if no index has been built there yet.
+            reader = IndexReader.Open(indexPath);
+
+            //重新设定索引字段：费时操作，不宜多用，用来更改lucene的底层机制即NormReader方法
+            if (normField != null)
+                reader = new OneNormsReader(reader, normField);
+
+            Searcher searcher = new IndexSearcher(reader);
+            // Queries must be tokenized the same way as the indexed text, or their terms will not
+            // match.
+            Analyzer analyzer = new StandardAnalyzer();//标准分词器
+            MultiFieldQueryParser queryParser = new MultiFieldQueryParser(fields, analyzer);
+            // Parse throws ParseException on malformed syntax, such as an unmatched quote.
+            Query query = queryParser.Parse(queryString);//设定查询参数
+            Hits hits = searcher.Search(query);//返回结果集
+            // The elapsed time covers opening the index, parsing and searching, but not showing
+            // the results.
+            DateTime nowTime = DateTime.Now;//检索后时间
+            TimeSpan ts = nowTime.Subtract(beforeTime);
+            double spacetime = ts.TotalSeconds;//查询使用时间
+
+            //调用结果列表
+            ResultShow result = new ResultShow(hits, spacetime, query, analyzer);//结果展示类
+            // Results are shown before the reader is closed, because Hits loads documents lazily
+            // from it.
+            result.ShowFilesResult();//展示查找到的结果
+
+            //关闭reader
+            reader.Close();
+        }
+
+
+    }
+}
