@@ -3,6 +3,9 @@ using System.Threading;
 using Lucene.Net.Index;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
+using Lucene.Net.Analysis.Miscellaneous;
+using Lucene.Net.Store;
+using Lucene.Net.Util;
 using System.IO;
 using fulltextsearch.lib.FileSearch.Documents;
 using System.Collections.Generic;
@@ -70,7 +73,7 @@ namespace fulltextsearch.lib.FileSearch
                try
                {
                    // Abort is used because the worker may be stuck inside writer.AddDocument() and
-                   // has no flag it checks; the writer is then left unclosed.
+                   // has no flag it checks; StartIndex_Run then rolls the writer back.
                    this.thread.Abort();//thread blocked in a call to writer.AddDocument()
                }
                catch
@@ -94,19 +97,19 @@ namespace fulltextsearch.lib.FileSearch
             try
             {
                 this.isRunning = true;
-                // The third argument true creates a new index, so every run discards the previous
-                // one and re-indexes all folders.
-                this.writer = new IndexWriter(PublicConst.INDEX_DIR, new StandardAnalyzer(), true);
                 // Text past this many terms in a field is not indexed, so long documents are only
                 // searchable in their first part.
-                this.writer.SetMaxFieldLength(PublicConst.DEFAULT_MAX_FIELD_LENGTH);
+                Analyzer analyzer = new LimitTokenCountAnalyzer(new StandardAnalyzer(LuceneVersion.LUCENE_48), PublicConst.DEFAULT_MAX_FIELD_LENGTH);
+                // OpenMode.CREATE creates a new index, so every run discards the previous
+                // one and re-indexes all folders.
+                this.writer = new IndexWriter(FSDirectory.Open(PublicConst.INDEX_DIR), new IndexWriterConfig(LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE });
                 foreach (FolderInfo folderInfo in this.folderInfos)
                 {
                     this.GetFiles(folderInfo.folder, folderInfo.types);
                 }
                 //Optimize() is used to merge segments (speed up searches) and to remove deleted/unused segments.
-                this.writer.Optimize();
-                this.writer.Close();
+                this.writer.ForceMerge(1);
+                this.writer.Dispose();
                 // IndexingInfoShow is raised without a null check, so a handler must be attached
                 // before SartIndex or this throws.
                 this.IndexingInfoShow(this, new ProcessEventArgs("Indexing Complete,"+this.fileIndexedCount+" files indexed."));
@@ -117,6 +120,13 @@ namespace fulltextsearch.lib.FileSearch
                 // Only IOException is caught here; any other exception ends the thread without a
                 // message and leaves isRunning true.
                 this.IndexingInfoShow(this, new ProcessEventArgs(" caught a " + e.GetType() + "\n with message: " + e.Message));
+            }
+            catch (ThreadAbortException)
+            {
+                // Rolling back closes the writer, so an aborted run does not leave the index locked.
+                if (this.writer != null)
+                    this.writer.Rollback();
+                this.isRunning = false;
             }
 
         }

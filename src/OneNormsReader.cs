@@ -4,10 +4,10 @@ using Lucene.Net.Analysis;
 
 namespace fulltextsearch.lib.FileSearch
 {
-    public class OneNormsReader : FilterIndexReader
+    public class OneNormsReader : FilterAtomicReader
     {
         string field;
-        public OneNormsReader(IndexReader in_Renamed, String field)
+        public OneNormsReader(AtomicReader in_Renamed, String field)
             : base(in_Renamed)
         {
             this.field = field;
@@ -16,9 +16,9 @@ namespace fulltextsearch.lib.FileSearch
         /// Ignores the requested field and always returns the norms of the field given at
         /// construction.
         /// </summary>
-        override public byte[] Norms(System.String field)
+        override public NumericDocValues GetNormValues(System.String field)
         {
-            return in_Renamed.Norms(this.field);
+            return m_input.GetNormValues(this.field);
         }
     }
 }

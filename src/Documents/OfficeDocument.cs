@@ -15,9 +15,9 @@ namespace fulltextsearch.lib.FileSearch.Documents
         public static Document Document(FileInfo f)
         {
             Document document = new Document();
-            document.Add(new Field("path", f.FullName, Field.Store.YES, Field.Index.UN_TOKENIZED));
-            document.Add(new Field("title", f.Name, Field.Store.YES, Field.Index.TOKENIZED));
-            document.Add(new Field("modified", DateTools.DateToString(f.LastWriteTime, DateTools.Resolution.MINUTE), Field.Store.YES, Field.Index.UN_TOKENIZED));
+            document.Add(new Field("path", f.FullName, Field.Store.YES, Field.Index.NOT_ANALYZED));
+            document.Add(new Field("title", f.Name, Field.Store.YES, Field.Index.ANALYZED));
+            document.Add(new Field("modified", DateTools.DateToString(f.LastWriteTime, DateResolution.MINUTE), Field.Store.YES, Field.Index.NOT_ANALYZED));
             string contents = "";
             // Any parse failure leaves contents empty, so the file is still indexed and can be
             // found by its title alone.
@@ -27,7 +27,7 @@ namespace fulltextsearch.lib.FileSearch.Documents
             }
             catch
             { }
-            document.Add(new Field("contents", contents, Field.Store.YES, Field.Index.TOKENIZED));
+            document.Add(new Field("contents", contents, Field.Store.YES, Field.Index.ANALYZED));
             return document;
         }
     }

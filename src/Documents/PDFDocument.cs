@@ -14,17 +14,17 @@ namespace fulltextsearch.lib.FileSearch.Documents
             Document doc = new Document();
             // path is kept as one untokenized term so it can be used as an exact key for the file.
             doc.Add(new Field("path", f.FullName,
-                    Field.Store.YES, Field.Index.UN_TOKENIZED));
+                    Field.Store.YES, Field.Index.NOT_ANALYZED));
 
             doc.Add(new Field("title", f.Name,
-                               Field.Store.YES, Field.Index.TOKENIZED)); 
+                               Field.Store.YES, Field.Index.ANALYZED)); 
 
             // Minute resolution gives a sortable string like "200801021304", so ranges compare as
             // text.
             doc.Add(new Field("modified",
                     DateTools.DateToString(f.LastWriteTime,
-                    DateTools.Resolution.MINUTE),
-                    Field.Store.YES, Field.Index.UN_TOKENIZED));
+                    DateResolution.MINUTE),
+                    Field.Store.YES, Field.Index.NOT_ANALYZED));
 
             string pdfContent = "";
             try
@@ -36,7 +36,7 @@ namespace fulltextsearch.lib.FileSearch.Documents
             catch
             { }
             doc.Add(new Field("contents", pdfContent,
-                    Field.Store.YES, Field.Index.TOKENIZED));
+                    Field.Store.YES, Field.Index.ANALYZED));
 
 
 

@@ -11,11 +11,11 @@ namespace fulltextsearch.lib.FileSearch.Documents
             Document d = new Document();
             // Path and modified are indexed as single untokenized terms, so they match only whole
             // values; modified keeps minute precision.
-            d.Add(new Field("path", f.FullName, Field.Store.YES, Field.Index.UN_TOKENIZED));
-            d.Add(new Field("title", f.Name, Field.Store.YES, Field.Index.TOKENIZED));
-            d.Add(new Field("modified", DateTools.DateToString(f.LastWriteTime, DateTools.Resolution.MINUTE), Field.Store.YES, Field.Index.UN_TOKENIZED));
+            d.Add(new Field("path", f.FullName, Field.Store.YES, Field.Index.NOT_ANALYZED));
+            d.Add(new Field("title", f.Name, Field.Store.YES, Field.Index.ANALYZED));
+            d.Add(new Field("modified", DateTools.DateToString(f.LastWriteTime, DateResolution.MINUTE), Field.Store.YES, Field.Index.NOT_ANALYZED));
             // Text is decoded with the system default ANSI code page, not detected per file.
-            d.Add(new Field("contents", new StreamReader(f.FullName, Encoding.Default).ReadToEnd(), Field.Store.YES, Field.Index.TOKENIZED));
+            d.Add(new Field("contents", new StreamReader(f.FullName, Encoding.Default).ReadToEnd(), Field.Store.YES, Field.Index.ANALYZED));
             return d;
         }
 

@@ -16,15 +16,15 @@ namespace fulltextsearch.lib.FileSearch.Documents
         {
             Document doc = new Document();
             doc.Add(new Field("path", f.FullName,
-                                    Field.Store.YES, Field.Index.UN_TOKENIZED));
+                                    Field.Store.YES, Field.Index.NOT_ANALYZED));
 
             doc.Add(new Field("title", f.Name,
-                               Field.Store.YES, Field.Index.TOKENIZED));
+                               Field.Store.YES, Field.Index.ANALYZED));
 
             doc.Add(new Field("modified",
                     DateTools.DateToString(f.LastWriteTime,
-                    DateTools.Resolution.MINUTE),
-                    Field.Store.YES, Field.Index.UN_TOKENIZED));
+                    DateResolution.MINUTE),
+                    Field.Store.YES, Field.Index.NOT_ANALYZED));
 
 
             String strHtml = "";
@@ -46,7 +46,7 @@ namespace fulltextsearch.lib.FileSearch.Documents
 
 
             doc.Add(new Field("contents", strHtml,
-                    Field.Store.YES, Field.Index.TOKENIZED));
+                    Field.Store.YES, Field.Index.ANALYZED));
 
 
             // return the document
