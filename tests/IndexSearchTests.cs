@@ -31,11 +31,15 @@ namespace fulltextsearch.Tests
             workbook.CreateSheet("first");
             workbook.CreateSheet("second").CreateRow(3).CreateCell(2).SetCellValue("giraffe");
             using (FileStream file = File.Create(xls)) workbook.Write(file);
+            string doc = Path.Combine(Docs, "memo.doc");
+            File.Copy("data/memo.doc", doc);
+            string ppt = Path.Combine(Docs, "slides.ppt");
+            File.Copy("data/slides.ppt", ppt);
             string fake = Write("fake.doc", "plain text named like a word file");
             Write("other.htm", "an ocelot");
             FolderSettings.AddIndexFolder(Docs, ".TXT;.html;.pdf;;.xls;.doc;.ppt");
 
-            Assert.Equal("Indexing Complete,5 files indexed.", Index());
+            Assert.Equal("Indexing Complete,7 files indexed.", Index());
 
             Assert.Equal(new[] { txt }, Search("marmalade"));
             Assert.Equal(new[] { txt }, Search("item2999"));
@@ -44,6 +48,8 @@ namespace fulltextsearch.Tests
             Assert.Empty(Search("hiddenscript OR hiddencomment OR color"));
             Assert.Equal(new[] { pdf }, Search("walrus"));
             Assert.Equal(new[] { xls }, Search("giraffe"));
+            Assert.Equal(new[] { doc }, Search("quokka"));
+            Assert.Equal(new[] { ppt }, Search("narwhal"));
             Assert.Equal(new[] { fake }, Search("fake.doc"));
             Assert.Empty(Search("ocelot"));
         }
