@@ -60,13 +60,19 @@ namespace fulltextsearch.Tests
         public void WindowIndexesAndSearches()
         {
             string txt = Write("notes.txt", "the marmalade recipe");
-            FolderSettings.AddIndexFolder(Docs, ".txt");
+            string html = Write("page.html", "<p>a pelican</p>");
+            FolderSettings.AddIndexFolder(Docs, ".txt;.html");
             using (Form1 form = new Form1())
             {
                 form.Show();
                 Label info = Find<Label>(form, "labelIndexInfo");
                 Find<Button>(form, "buttonStartIndex").PerformClick();
-                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return info.Text == "Indexing Complete,1 files indexed."; }, 60000));
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return info.Text == "Indexing Complete,2 files indexed."; }, 60000));
+                // The files read for the index are closed again.
+                foreach (string path in new[] { txt, html })
+                {
+                    new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                }
 
                 Find<TextBox>(form, "textBoxQuery").Text = "marmalade";
                 Find<Button>(form, "buttonSearch").PerformClick();

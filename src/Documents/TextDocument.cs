@@ -15,7 +15,7 @@ namespace fulltextsearch.lib.FileSearch.Documents
             d.Add(new Field("title", f.Name, Field.Store.YES, Field.Index.ANALYZED));
             d.Add(new Field("modified", DateTools.DateToString(f.LastWriteTime, DateResolution.MINUTE), Field.Store.YES, Field.Index.NOT_ANALYZED));
             // Text is decoded with the system default ANSI code page, not detected per file.
-            d.Add(new Field("contents", new StreamReader(f.FullName, Encoding.Default).ReadToEnd(), Field.Store.YES, Field.Index.ANALYZED));
+            d.Add(new Field("contents", File.ReadAllText(f.FullName, Encoding.Default), Field.Store.YES, Field.Index.ANALYZED));
             return d;
         }
 

@@ -32,12 +32,13 @@ namespace fulltextsearch.lib.FileSearch.Documents
             {
                 // Encoding.Default is the system ANSI code page, used only when no byte order mark
                 // is found, since the final true enables detection from the BOM.
-                StreamReader htmlReader = new StreamReader(f.FullName, Encoding.Default, true);
-
-                HtmlParser parser = new HtmlParser(htmlReader.ReadToEnd());
-                // Any read or parse failure leaves contents empty, so the file is still indexed by
-                // path and title.
-                strHtml = parser.ParseText();
+                using (StreamReader htmlReader = new StreamReader(f.FullName, Encoding.Default, true))
+                {
+                    HtmlParser parser = new HtmlParser(htmlReader.ReadToEnd());
+                    // Any read or parse failure leaves contents empty, so the file is still indexed by
+                    // path and title.
+                    strHtml = parser.ParseText();
+                }
 
             }
             catch {}

@@ -11,5 +11,10 @@ namespace org.pdfbox.pdmodel
         {
             return new PDDocument { document = PdfDocument.Open(fileName) };
         }
+
+        public void close()
+        {
+            document.Dispose();
+        }
     }
 }

@@ -11,8 +11,15 @@ namespace fulltextsearch.lib.FileSearch.Documents.Parsers
         public static string Parse(string fileName)
         {
             org.pdfbox.pdmodel.PDDocument pddDocument = org.pdfbox.pdmodel.PDDocument.load(fileName);
-            org.pdfbox.util.PDFTextStripper stripper = new org.pdfbox.util.PDFTextStripper();
-            return stripper.getText(pddDocument);
+            try
+            {
+                org.pdfbox.util.PDFTextStripper stripper = new org.pdfbox.util.PDFTextStripper();
+                return stripper.getText(pddDocument);
+            }
+            finally
+            {
+                pddDocument.close();
+            }
         }
     }
 }
