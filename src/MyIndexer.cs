@@ -118,7 +118,11 @@ namespace fulltextsearch.lib.FileSearch
             catch (IOException e)
             {//Log Info here
                 // Only IOException is caught here; any other exception ends the thread without a
-                // message and leaves isRunning true.
+                // message and leaves isRunning true. Rolling back keeps the previous index and
+                // frees its lock for the next run.
+                if (this.writer != null)
+                    this.writer.Rollback();
+                this.isRunning = false;
                 this.IndexingInfoShow(this, new ProcessEventArgs(" caught a " + e.GetType() + "\n with message: " + e.Message));
             }
             catch (ThreadAbortException)

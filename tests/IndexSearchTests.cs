@@ -78,5 +78,25 @@ namespace fulltextsearch.Tests
             Assert.StartsWith("Indexing Complete", Index());
             Assert.Equal(new[] { txt }, Search("marmalade"));
         }
+
+        [Fact]
+        public void FailedRunLeavesTheIndexFreeForTheNext()
+        {
+            string txt = Write("notes.txt", "the marmalade recipe");
+            FolderSettings.AddIndexFolder(Docs, ".txt");
+            MyIndexer failed = new MyIndexer();
+            string last = null;
+            failed.IndexingInfoShow += (sender, e) =>
+            {
+                last = e.ProcessInfo;
+                if (last.StartsWith("Indexing " + Docs)) throw new IOException("disk full");
+            };
+            failed.SartIndex();
+            Assert.True(SpinWait.SpinUntil(() => last != null && last.Contains("disk full"), 60000));
+            Assert.True(SpinWait.SpinUntil(() => !failed.IsRunning, 5000));
+
+            Assert.StartsWith("Indexing Complete", Index());
+            Assert.Equal(new[] { txt }, Search("marmalade"));
+        }
     }
 }
