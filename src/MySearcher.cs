@@ -39,7 +39,16 @@ namespace fulltextsearch.lib.FileSearch
             Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);//标准分词器
             MultiFieldQueryParser queryParser = new MultiFieldQueryParser(LuceneVersion.LUCENE_48, fields, analyzer);
             // Parse throws ParseException on malformed syntax, such as an unmatched quote.
-            Query query = queryParser.Parse(queryString);//设定查询参数
+            Query query;
+            try
+            {
+                query = queryParser.Parse(queryString);//设定查询参数
+            }
+            catch
+            {
+                reader.Dispose();
+                throw;
+            }
             TopDocs hits = searcher.Search(query, PublicConst.MAX_HITS);//返回结果集
             // The elapsed time covers opening the index, parsing and searching, but not showing
             // the results.
