@@ -25,8 +25,7 @@ namespace fulltextsearch.lib.FileSearch
             }
             try
             {
-                // Always returns true, even when saving fails; callers cannot tell whether the
-                // folder was stored.
+                // Returns false when the settings file cannot be read or saved.
                 string filePath = PublicConst.SettingsFolder + "\\settings.xml";
 
                 XmlDocument xmlDoc = new XmlDocument();
@@ -62,7 +61,7 @@ namespace fulltextsearch.lib.FileSearch
                 xmlDoc.Save(filePath);
             }
             catch
-            { }
+            { return false; }
             return true;
         }
 
@@ -168,13 +167,13 @@ namespace fulltextsearch.lib.FileSearch
                 }
             }
             catch
-            { }
+            { return false; }
             return true;
         }
 
         /// <summary>
-        /// Any read or parse error leaves folderInfos holding the entries added before the failure;
-        /// the return value is always true.
+        /// Any read or parse error leaves folderInfos holding the entries added before the failure,
+        /// and returns false.
         /// </summary>
         public static Boolean ReStoreFolderInfos(ref List<FolderInfo> folderInfos)
         {
@@ -211,7 +210,7 @@ namespace fulltextsearch.lib.FileSearch
                 }
             }
             catch
-            { }
+            { return false; }
             return true;
         }
 
