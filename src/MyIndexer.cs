@@ -42,7 +42,7 @@ namespace fulltextsearch.lib.FileSearch
         /// Start Indexing for the setted folders
         /// </summary>
 
-        public void SartIndex()
+        public void StartIndex()
         {
             // Only one indexing thread is ever created per instance; because the field is never
             // cleared, calling this again after a run finishes does nothing.
@@ -111,7 +111,7 @@ namespace fulltextsearch.lib.FileSearch
                 this.writer.ForceMerge(1);
                 this.writer.Dispose();
                 // IndexingInfoShow is raised without a null check, so a handler must be attached
-                // before SartIndex or this throws.
+                // before StartIndex or this throws.
                 this.IndexingInfoShow(this, new ProcessEventArgs("Indexing Complete,"+this.fileIndexedCount+" files indexed."));
                 this.isRunning = false;
             }

@@ -71,7 +71,7 @@ namespace fulltextsearch.Tests
             MyIndexer stopped = new MyIndexer();
             ManualResetEventSlim started = new ManualResetEventSlim();
             stopped.IndexingInfoShow += (sender, e) => { started.Set(); stopped.StopIndex(); };
-            stopped.SartIndex();
+            stopped.StartIndex();
             Assert.True(started.Wait(60000));
             Assert.True(SpinWait.SpinUntil(() => !stopped.IsRunning, 60000));
 
@@ -91,7 +91,7 @@ namespace fulltextsearch.Tests
                 last = e.ProcessInfo;
                 if (last.StartsWith("Indexing " + Docs)) throw new IOException("disk full");
             };
-            failed.SartIndex();
+            failed.StartIndex();
             Assert.True(SpinWait.SpinUntil(() => last != null && last.Contains("disk full"), 60000));
             Assert.True(SpinWait.SpinUntil(() => !failed.IsRunning, 5000));
 

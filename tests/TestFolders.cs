@@ -45,7 +45,7 @@ namespace fulltextsearch.Tests
             MyIndexer indexer = new MyIndexer();
             string last = null;
             indexer.IndexingInfoShow += (sender, e) => last = e.ProcessInfo;
-            indexer.SartIndex();
+            indexer.StartIndex();
             SpinWait.SpinUntil(() => last != null && !last.StartsWith("Indexing " + Path.GetTempPath()), 60000);
             return last;
         }

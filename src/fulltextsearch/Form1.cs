@@ -62,7 +62,7 @@ namespace fulltextsearch
             }
             this.indexer = new MyIndexer();
             this.indexer.IndexingInfoShow += this.indexer_IndexingInfoShow;
-            this.indexer.SartIndex();
+            this.indexer.StartIndex();
         }
 
         private void buttonStopIndex_Click(object sender, EventArgs e)
