@@ -7,8 +7,8 @@ namespace fulltextsearch.lib.FileSearch
     public class OneNormsReader : FilterAtomicReader
     {
         string field;
-        public OneNormsReader(AtomicReader in_Renamed, String field)
-            : base(in_Renamed)
+        public OneNormsReader(AtomicReader input, String field)
+            : base(input)
         {
             this.field = field;
         }
