@@ -107,7 +107,7 @@ namespace fulltextsearch.lib.FileSearch
                 {
                     this.GetFiles(folderInfo.folder, folderInfo.types);
                 }
-                //Optimize() is used to merge segments (speed up searches) and to remove deleted/unused segments.
+                //ForceMerge(1) is used to merge segments (speed up searches) and to remove deleted/unused segments.
                 this.writer.ForceMerge(1);
                 this.writer.Dispose();
                 // IndexingInfoShow is raised without a null check, so a handler must be attached
