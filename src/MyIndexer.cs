@@ -117,9 +117,9 @@ namespace fulltextsearch.lib.FileSearch
             }
             catch (IOException e)
             {//Log Info here
-                // Only IOException and a stop's abort are caught; any other exception ends the thread without a
-                // message and leaves isRunning true. Rolling back keeps the previous index and
-                // frees its lock for the next run.
+                // Only IOException and a stop's abort are caught; any other exception ends the
+                // thread without a message and leaves isRunning true. Rolling back keeps the
+                // previous index and frees its lock for the next run.
                 if (this.writer != null)
                     this.writer.Rollback();
                 this.isRunning = false;
